@@ -35,17 +35,15 @@ public class Blinker : MonoBehaviour {
 
         rb.AddForce(movement * speed);
 
-        if(Input.GetKey(KeyCode.LeftArrow))
+        if(Input.GetKey(KeyCode.LeftArrow) && Physics.Raycast(this.transform.position, Vector3.left, out hit))
         {
-            Physics.Raycast(this.transform.position, Vector3.left, out hit);
             Debug.Log(hit.transform.position);
             fixedHit = hit.transform.position.x + 0.5f;
             rb.velocity = Vector3.zero;
             Blink();
         }
-        if (Input.GetKey(KeyCode.RightArrow))
+        if (Input.GetKey(KeyCode.RightArrow) && Physics.Raycast(this.transform.position, Vector3.right, out hit))
         {
-            Physics.Raycast(this.transform.position, Vector3.right, out hit);
             Debug.Log(hit.transform.position);
             fixedHit = hit.transform.position.x - 0.5f;
             rb.velocity = Vector3.zero;
