@@ -11,7 +11,6 @@ public class CollectorController : MonoBehaviour {
     public GameObject portal1, portal2;
     bool portLag;
     float timer, portWait = 1f;
-    int i = 0;
     // Use this for initialization
 
     void Start()
