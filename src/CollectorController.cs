@@ -53,14 +53,14 @@ public class CollectorController : MonoBehaviour {
        if(other.tag == "Port1" && portLag == false)
         {
             portLag = true;
-            this.transform.position = new Vector3(portal2.transform.position.x, portal2.transform.position.y, portal2.transform.position.z);
+            this.transform.position = portal2.transform.position;
             timer = 0;
         }
 
        if(other.tag == "Port2" && portLag == false)
         {
             portLag = true;
-            this.transform.position = new Vector3(portal1.transform.position.x, portal1.transform.position.y, portal1.transform.position.z);
+            this.transform.position = portal1.transform.position;
             timer = 0;
         }
     }
